@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+
+public class MarketParent : MonoBehaviour {
+    void Awake() {
+        DontDestroyOnLoad(gameObject);
+    }
+}
