@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BodyPartsButton : MonoBehaviour
+{
+	public string partsNameLocal;
+}
