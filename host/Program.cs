@@ -63,7 +63,7 @@ public static class Program
 					{
 						int n;
 						if (int.TryParse(w[2], out n)) PlayerPrefs.SetInt(w[1], n);
-						else PlayerPrefs.SetString(w[1], w[2]);
+						else PlayerPrefs.SetString(w[1], w[2].Trim('"'));
 					}
 					Console.WriteLine(w[1] + " = " + (PlayerPrefs.GetString(w[1], null) ?? PlayerPrefs.GetInt(w[1]).ToString()));
 					break;
