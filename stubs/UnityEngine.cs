@@ -212,8 +212,6 @@ namespace UnityEngine
 			if (c.Step()) Engine.coroutines.Add(c);
 			return c;
 		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Coroutine
@@ -245,7 +243,7 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
@@ -282,7 +280,6 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.GetEnumerator(); }
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
 	}
 
@@ -300,7 +297,6 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = Time.timeScale / 30f;
-			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour mb in Running(false))
 				if (!mb.started) { mb.started = true; Call(mb, "Start"); }
 			foreach (string message in new[] { "FixedUpdate", "Update" })
@@ -431,7 +427,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime;
 		public static float timeScale = 1f;
-		public static float time;
 	}
 
 	public static class Random
@@ -477,13 +472,10 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
-		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
+		public static float Clamp01(float value) { return value < 0f ? 0f : value > 1f ? 1f : value; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float PingPong(float t, float length) { t %= 2f * length; return t > length ? 2f * length - t : t; }
 	}
 
 	public struct Vector2
@@ -622,7 +614,6 @@ namespace UnityEngine
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public float GetFloat(string name) { return floats.ContainsKey(name) ? floats[name] : 0f; }
 		public void SetColor(string name, Color value) { colors[name] = value; }
-		public Color GetColor(string name) { return colors.ContainsKey(name) ? colors[name] : new Color(0, 0, 0, 0); }
 		public override string ToString()
 		{
 			return name + " " + color + string.Concat(floats.Select(f => " " + f.Key + "=" + f.Value)) + string.Concat(colors.Select(c => " " + c.Key + "=" + c.Value));
@@ -651,10 +642,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1f;
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void MoveRotation(Quaternion rot) { rotation = rot; }
-		public void AddRelativeForce(Vector3 force) { velocity = velocity + rotation * force * (Time.deltaTime / mass); }
+		public void AddRelativeForce(Vector3 force) { velocity = velocity + rotation * force * Time.deltaTime; }
 	}
 
 	public class ParticleSystem : Component { }
