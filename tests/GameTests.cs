@@ -84,6 +84,7 @@ public class Driving : Play
 		Assert.True(TheManager.boosting);
 		Assert.True(TheManager.nosLightEffectParent.activeSelf);
 		Assert.Equal(1.51f, Car.boostInput);
+		Assert.Same(TheManager.carObject.transform, TheManager.nosLightEffectParent.transform.parent);
 		Do("release NOSButton");
 		Assert.False(TheManager.boosting);
 		Assert.False(TheManager.nosLightEffectParent.activeSelf);
@@ -403,6 +404,7 @@ public class Garage : Play
 		Do("click CloseQuestionButton", "click ShopMapInfoButton");
 		Assert.False(Obj("QuestionWindow").activeSelf);
 		Assert.Equal(0.1f, Obj("MapInfoPanel").transform.localScale.x, 3);
+		Assert.Equal(0f, Get<UIPanel>("MapInfoPanel").alpha);
 		Do("wait 0.5");
 		Assert.True(Obj("MapInfo").activeSelf);
 		Assert.Equal(1f, Obj("MapInfoPanel").transform.localScale.x, 3);
