@@ -5,7 +5,7 @@ using UnityEngine;
 public class UIRect : MonoBehaviour { public virtual float alpha { get; set; } = 1f; }
 public class UIWidget : UIRect { public Color color = Color.white; public override float alpha { get => color.a; set => color.a = value; } }
 public class UILabel : UIWidget { public string text; }
-public class UITexture : UIWidget { public Texture mainTexture; }
+public class UITexture : UIWidget { }
 public class UIPanel : UIRect { }
 public class EventDelegate {
 	public delegate void Callback();
