@@ -67,7 +67,7 @@ public static class Program
 					}
 					Console.WriteLine(w[1] + " = " + (PlayerPrefs.GetString(w[1], null) ?? PlayerPrefs.GetInt(w[1]).ToString()));
 					break;
-				case "print": Console.WriteLine(w[1] + " = " + Text(Resolve(w[1].Split('.'), 0, out _))); break;
+				case "print": Console.WriteLine(w[1] + " = " + Text(Resolve(w[1].Split('.'), 0))); break;
 				default: throw new ArgumentException("unknown command: " + w[0]);
 			}
 		}
@@ -118,7 +118,7 @@ public static class Program
 	static void Set(string path, string value)
 	{
 		string[] parts = path.Split('.');
-		object owner = Resolve(parts, 1, out Type type);
+		object owner = Resolve(parts, 1);
 		string name = parts[parts.Length - 1];
 		foreach (object o in owner is GameObject ? ((GameObject)owner).GetComponents<Component>().Cast<object>() : new[] { owner })
 		{
@@ -136,10 +136,9 @@ public static class Program
 	}
 
 	// OBJ is an object's name, else a type's name whose members are static; then members, one a dot.
-	static object Resolve(string[] parts, int leave, out Type type)
+	static object Resolve(string[] parts, int leave)
 	{
 		object current = Owners(parts[0]).First();
-		type = null;
 		for (int i = 1; i < parts.Length - leave; i++)
 		{
 			object next = null;

@@ -18,11 +18,11 @@ namespace UnityEngine.Purchasing {
 	public enum PurchaseProcessingResult { Complete, Pending }
 	public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
 	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-	public class ProductDefinition { public string id, storeSpecificId; public ProductType type; }
+	public class ProductDefinition { public string id, storeSpecificId; }
 	public class Product {
 		public ProductDefinition definition;
 		public bool availableToPurchase = true;
-		public Product(string id, ProductType type) => definition = new ProductDefinition { id = id, storeSpecificId = id, type = type };
+		public Product(string id, ProductType type) => definition = new ProductDefinition { id = id, storeSpecificId = id };
 	}
 	public class ProductCollection {
 		internal List<Product> all = new List<Product>();
