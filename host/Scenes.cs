@@ -63,7 +63,7 @@ static class Scenes
 			car.AddComponent<RCC_CarControllerV3>();
 			car.AddComponent<LensFlaresArray>();
 			StockCarProperties properties = car.AddComponent<StockCarProperties>();
-			properties.carID = "" + id;
+			properties.carID = id.ToString();
 			properties.requiredLevel = id;
 			properties.price = id * 30000;
 			assets["Cars/" + id] = car;

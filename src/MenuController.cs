@@ -101,7 +101,7 @@ public class MenuController : MonoBehaviour
 
 	public void FinishedEvent ()
 	{
-		PlayerPrefs.SetInt (string.Empty + TheManager.currentPlayerName + TheManager.currentEventParent.GetComponent<EventKeeper> ().eventLevel + eventProperties.eventType + eventProperties.eventNo, 1);
+		PlayerPrefs.SetInt (TheManager.currentPlayerName + TheManager.currentEventParent.GetComponent<EventKeeper> ().eventLevel + eventProperties.eventType + eventProperties.eventNo, 1);
 		PlayerPrefs.SetInt (TheManager.currentPlayerName + "Cash", PlayerPrefs.GetInt (TheManager.currentPlayerName + "Cash") + eventProperties.cashReward);
 		PlayerPrefs.SetInt (TheManager.currentPlayerName + "Cup", PlayerPrefs.GetInt (TheManager.currentPlayerName + "Cup") + eventProperties.cupReward);
 		TheManager.driftExtremeMode = false;
